@@ -1221,6 +1221,7 @@ namespace Kyy_GUI_Builder{
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem projectSettingsToolStripMenuItem;
         private ToolStripMenuItem menuToolStripMenuItem;
+        private ToolStripMenuItem addCustomCodeToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem optionsToolStripMenuItem;
         private BindingSource bindingSource1;
