@@ -60,34 +60,10 @@ namespace Kyy_GUI_Builder
                 // Only the text after the last dot is replaced. The new extension is given without
                 // a dot: "a.b.txt" with "xml" becomes "a.b.xml".
                 vikaAsia[vikaAsia.Length - 1] = tunnus;
-                string paluuTehtava = "";
-                foreach (string kasiteltava in vikaAsia)
-                {
-                    if (paluuTehtava.Equals(""))
-                    {
-                        paluuTehtava += kasiteltava;
-                    }
-                    else
-                    {
-                        paluuTehtava = paluuTehtava + "." + kasiteltava;
-                    }
-                }
-                splittaus[splittaus.Length - 1] = paluuTehtava;
-                string palauta = "";
+                splittaus[splittaus.Length - 1] = string.Join(".", vikaAsia);
                 // The segments are joined back with the platform separator, so the folder part of
                 // the path is rebuilt around the new file name.
-                foreach (string kasiteltava in splittaus)
-                {
-                    if (palauta.Equals(""))
-                    {
-                        palauta += kasiteltava;
-                    }
-                    else
-                    {
-                        palauta = palauta + annaTiedostoErotin() + kasiteltava;
-                    }
-                }
-                return palauta;
+                return string.Join(annaTiedostoErotin(), splittaus);
             }
             // With no dot, the extension is appended directly, with no dot added: "report" with
             // "txt" becomes "reporttxt".

@@ -892,7 +892,7 @@ namespace Kyy_GUI_Builder{
             {
                 Komponentti komponat = (Komponentti)kompo.Value[1];
                 string nomaan = komponat.nimi;
-                if (nomaan.Equals(nimi) || (nomaan.Equals(this.ikkunanNimi)))
+                if (nomaan.Equals(nimi) || (nimi.Equals(this.ikkunanNimi)))
                 {
                     paluuArvo = false;
                     break;
