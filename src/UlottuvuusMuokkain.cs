@@ -67,16 +67,16 @@ namespace Kyy_GUI_Builder
             // xLabel, yLabel, leveysLabel, korkeusLabel
             // 
             this.xLabel.Location = new Point(12, 14);
-            this.xLabel.Size = new Size(60, 13);
+            this.xLabel.AutoSize = true;
             this.xLabel.Text = "X:";
             this.yLabel.Location = new Point(12, 40);
-            this.yLabel.Size = new Size(60, 13);
+            this.yLabel.AutoSize = true;
             this.yLabel.Text = "Y:";
             this.leveysLabel.Location = new Point(12, 66);
-            this.leveysLabel.Size = new Size(60, 13);
+            this.leveysLabel.AutoSize = true;
             this.leveysLabel.Text = "Width:";
             this.korkeusLabel.Location = new Point(12, 92);
-            this.korkeusLabel.Size = new Size(60, 13);
+            this.korkeusLabel.AutoSize = true;
             this.korkeusLabel.Text = "Height:";
             // 
             // xLuku, yLuku, leveysLuku, korkeusLuku

@@ -105,19 +105,19 @@ namespace Kyy_GUI_Builder
             // kieliLabel, ikkunointiLabel, tiedostoLabel, nimiLabel, otsikkoLabel
             // 
             this.kieliLabel.Location = new Point(12, 15);
-            this.kieliLabel.Size = new Size(90, 13);
+            this.kieliLabel.AutoSize = true;
             this.kieliLabel.Text = "Language:";
             this.ikkunointiLabel.Location = new Point(12, 42);
-            this.ikkunointiLabel.Size = new Size(90, 13);
+            this.ikkunointiLabel.AutoSize = true;
             this.ikkunointiLabel.Text = "GUI library:";
             this.tiedostoLabel.Location = new Point(12, 69);
-            this.tiedostoLabel.Size = new Size(90, 13);
+            this.tiedostoLabel.AutoSize = true;
             this.tiedostoLabel.Text = "Project file:";
             this.nimiLabel.Location = new Point(12, 96);
-            this.nimiLabel.Size = new Size(90, 13);
+            this.nimiLabel.AutoSize = true;
             this.nimiLabel.Text = "Window name:";
             this.otsikkoLabel.Location = new Point(12, 123);
-            this.otsikkoLabel.Size = new Size(90, 13);
+            this.otsikkoLabel.AutoSize = true;
             this.otsikkoLabel.Text = "Window title:";
             // 
             // kieliValinta

@@ -136,13 +136,13 @@ namespace Kyy_GUI_Builder
             // menuLabel, kohtaLabel, funktioLabel
             // 
             this.menuLabel.Location = new Point(12, 203);
-            this.menuLabel.Size = new Size(60, 13);
+            this.menuLabel.AutoSize = true;
             this.menuLabel.Text = "Menu:";
             this.kohtaLabel.Location = new Point(12, 229);
-            this.kohtaLabel.Size = new Size(60, 13);
+            this.kohtaLabel.AutoSize = true;
             this.kohtaLabel.Text = "Item:";
             this.funktioLabel.Location = new Point(12, 255);
-            this.funktioLabel.Size = new Size(60, 13);
+            this.funktioLabel.AutoSize = true;
             this.funktioLabel.Text = "Function:";
             // 
             // menuTeksti, kohtaTeksti, funktioTeksti
