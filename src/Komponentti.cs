@@ -59,7 +59,7 @@ namespace Kyy_GUI_Builder
         /// </summary>
         public Bitmap annaKuva()
         {
-            Bitmap kuva = new Bitmap(Math.Max(leveys, 1), Math.Max(korkeus, 1));
+            Bitmap kuva = new Bitmap(leveys, korkeus);
             ColorTools taustaVari = new ColorTools();
             taustaVari.asetaVariHexina(vari);
             using (Graphics g = Graphics.FromImage(kuva))

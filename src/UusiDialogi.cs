@@ -17,34 +17,31 @@ namespace Kyy_GUI_Builder
         {
             this.form = form;
             InitializeComponent();
-            if (Directory.Exists(kieletKansio))
+            taytaValinta(this.kieliValinta, kieletKansio);
+        }
+
+        /// <summary>
+        /// Täyttää valinnan kansion ini-tiedostojen nimillä ja valitsee ensimmäisen.
+        /// </summary>
+        private void taytaValinta(ComboBox valinta, string kansio)
+        {
+            valinta.Items.Clear();
+            if (Directory.Exists(kansio))
             {
-                foreach (string tiedosto in Directory.GetFiles(kieletKansio, "*.ini"))
+                foreach (string tiedosto in Directory.GetFiles(kansio, "*.ini"))
                 {
-                    this.kieliValinta.Items.Add(Path.GetFileNameWithoutExtension(tiedosto));
+                    valinta.Items.Add(Path.GetFileNameWithoutExtension(tiedosto));
                 }
             }
-            if (this.kieliValinta.Items.Count > 0)
+            if (valinta.Items.Count > 0)
             {
-                this.kieliValinta.SelectedIndex = 0;
+                valinta.SelectedIndex = 0;
             }
         }
 
         private void kieliValinta_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.ikkunointiValinta.Items.Clear();
-            string kansio = Path.Combine(kieletKansio, this.kieliValinta.Text);
-            if (Directory.Exists(kansio))
-            {
-                foreach (string tiedosto in Directory.GetFiles(kansio, "*.ini"))
-                {
-                    this.ikkunointiValinta.Items.Add(Path.GetFileNameWithoutExtension(tiedosto));
-                }
-            }
-            if (this.ikkunointiValinta.Items.Count > 0)
-            {
-                this.ikkunointiValinta.SelectedIndex = 0;
-            }
+            taytaValinta(this.ikkunointiValinta, Path.Combine(kieletKansio, this.kieliValinta.Text));
         }
 
         private void selaaButton_Click(object sender, EventArgs e)
