@@ -118,6 +118,7 @@ namespace Kyy_GUI_Builder{
             teksti.Text = uusiKompo.teksti;
             teksti.Name = uusiKuvaRuutu.Name + "txt";
             teksti.AutoSize = true;
+            teksti.MinimumSize = new Size(1, 1); // Mono pinoaa tyhjän (nollaleveän) tekstin jälkeen tuodut kontrollit väärin
             ColorTools vari = new ColorTools();
             vari.asetaVariHexina(uusiKompo.vari);
             teksti.BackColor = vari.annaVari();
