@@ -13,7 +13,6 @@ namespace Kyy_GUI_Builder
         private string tiedosto;
         private Encoding koodaus;
         private Dictionary<string, Dictionary<string, string>> osiot = new Dictionary<string, Dictionary<string, string>>();
-        private List<string> osioidenJarjestys = new List<string>();
 
         /// <summary>
         /// Luokan muodostin, lukee tiedoston UTF-8-koodattuna.
@@ -92,7 +91,6 @@ namespace Kyy_GUI_Builder
             if (!osiot.ContainsKey(osio))
             {
                 osiot.Add(osio, new Dictionary<string, string>());
-                osioidenJarjestys.Add(osio);
             }
             osiot[osio][avain] = arvo;
         }
@@ -103,10 +101,10 @@ namespace Kyy_GUI_Builder
         public void tallenna()
         {
             StringBuilder teksti = new StringBuilder();
-            foreach (string osio in osioidenJarjestys)
+            foreach (KeyValuePair<string, Dictionary<string, string>> osio in osiot)
             {
-                teksti.Append("[" + osio + "]\n");
-                foreach (KeyValuePair<string, string> arvo in osiot[osio])
+                teksti.Append("[" + osio.Key + "]\n");
+                foreach (KeyValuePair<string, string> arvo in osio.Value)
                 {
                     teksti.Append(arvo.Key + "=" + arvo.Value + "\n");
                 }

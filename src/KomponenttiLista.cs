@@ -11,7 +11,7 @@ namespace Kyy_GUI_Builder
     public class KomponenttiLista
     {
         private List<Komponentti> komponentit = new List<Komponentti>();
-        private List<string> kuvakkeet = new List<string>();
+        private string kansio;
 
         /// <summary>
         /// Luokan muodostin, lukee komponentit kansiosta languages/kieli/ikkunointi.
@@ -21,7 +21,7 @@ namespace Kyy_GUI_Builder
         public KomponenttiLista(string kieli, string ikkunointi)
         {
             FileTools tyokalu = new FileTools();
-            string kansio = Path.Combine(tyokalu.annaOhjelmanPolku(), "languages", kieli, ikkunointi);
+            kansio = Path.Combine(tyokalu.annaOhjelmanPolku(), "languages", kieli, ikkunointi);
             if (!Directory.Exists(kansio))
             {
                 return;
@@ -31,7 +31,6 @@ namespace Kyy_GUI_Builder
             foreach (string tiedosto in tiedostot)
             {
                 komponentit.Add(lueKomponentti(tiedosto));
-                kuvakkeet.Add(Path.ChangeExtension(tiedosto, "png"));
             }
         }
 
@@ -80,7 +79,7 @@ namespace Kyy_GUI_Builder
         /// </summary>
         public string kuvakkeenPolkuIndeksilla(int indeksi)
         {
-            return kuvakkeet[indeksi];
+            return Path.Combine(kansio, komponentit[indeksi].tyyppi + ".png");
         }
 
         /// <summary>
