@@ -944,7 +944,7 @@ namespace Kyy_GUI_Builder{
                     openFileDialog2.ShowDialog();
                     if (!(openFileDialog2.FileName.Equals("")))
                     {
-                        string polku = tiedostoTyokalu.annaRelatiivinenPolku(openFileDialog2.FileName, this.tiedostonSijainti);
+                        string polku = this.tiedostonSijainti == null ? openFileDialog2.FileName : tiedostoTyokalu.annaRelatiivinenPolku(openFileDialog2.FileName, this.tiedostonSijainti);
                         dataGridView1[1, e.RowIndex].Value = polku;
                     }
                 }

@@ -47,6 +47,11 @@ namespace Kyy_GUI_Builder.Tests
         /// <summary>Avaa modaalisen dialogin valikosta ja tekee sille, kun se näkyy, mitä käyttäjä tekisi.</summary>
         public static void Dialogissa<T>(Form1 form, string valikonKasittelija, Action<T> tee) where T : Form
         {
+            Dialogissa(() => Klikkaa(form, valikonKasittelija), tee);
+        }
+
+        public static void Dialogissa<T>(Action avaa, Action<T> tee) where T : Form
+        {
             using (Timer ajastin = new Timer())
             {
                 ajastin.Interval = 50;
@@ -60,7 +65,7 @@ namespace Kyy_GUI_Builder.Tests
                     }
                 };
                 ajastin.Start();
-                Klikkaa(form, valikonKasittelija);
+                avaa();
             }
         }
 

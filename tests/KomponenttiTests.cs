@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -68,6 +69,30 @@ namespace Kyy_GUI_Builder.Tests
                 Apu.Muokkaa(form, "Name", "kWindow1");
                 Assert.Equal("button1", nappi.Name);
                 Assert.Equal("button2", Apu.Pudota(form, "Button").Name);
+            }
+        }
+
+        [Fact]
+        public void TiedostoValitaanProjektinSuhteenTaiSellaisenaan()
+        {
+            string kansio = Apu.UusiKansio();
+            string kuva = Path.Combine(kansio, "star.xbm");
+            File.WriteAllText(kuva, "");
+            foreach (string projekti in new[] { null, Path.Combine(kansio, "design.kyygui") })
+            {
+                using (Form1 form = Apu.UusiSuunnitelma(projekti))
+                {
+                    PictureBox teksti = Apu.Pudota(form, "Label");
+                    DataGridView ruudukko = Apu.Kentta<DataGridView>(form, "dataGridView1");
+                    int rivi = ruudukko.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Bitmap file").Index;
+                    Apu.Dialogissa<Form>(() => Apu.Kutsu(form, "dataGridView1_CellClick", ruudukko, new DataGridViewCellEventArgs(2, rivi)), dialogi =>
+                    {
+                        dialogi.Controls.OfType<ComboBox>().First(valinta => valinta.Text == "").Text = kuva;
+                        dialogi.Controls.OfType<Button>().First(nappi => nappi.Text == "Open").PerformClick();
+                    });
+                    Apu.Klikkaa(form, "applyButton_Click");
+                    Assert.Equal(projekti == null ? kuva : "star.xbm", Apu.Komponentti(form, teksti).vapaaValintaisetAsetukset["+bitmap"][4]);
+                }
             }
         }
     }
