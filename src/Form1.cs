@@ -928,9 +928,7 @@ namespace Kyy_GUI_Builder{
                 if (asetus.StartsWith("£"))
                 {
                     colorDialog1.Color = System.Drawing.Color.Empty;
-                    colorDialog1.ShowDialog();
-                    System.Drawing.Color colord = colorDialog1.Color;
-                    if (!(colord.IsEmpty))
+                    if (colorDialog1.ShowDialog() == DialogResult.OK)
                     {
                         ColorTools vari = new ColorTools();
 

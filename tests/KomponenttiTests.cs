@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -92,6 +94,27 @@ namespace Kyy_GUI_Builder.Tests
                     });
                     Apu.Klikkaa(form, "applyButton_Click");
                     Assert.Equal(projekti == null ? kuva : "star.xbm", Apu.Komponentti(form, teksti).vapaaValintaisetAsetukset["+bitmap"][4]);
+                }
+            }
+        }
+
+        [Fact]
+        public void VariTallennetaanVainOkNapilla()
+        {
+            using (Form1 form = Apu.UusiSuunnitelma(null))
+            {
+                Apu.Pudota(form, "Label");
+                DataGridView ruudukko = Apu.Kentta<DataGridView>(form, "dataGridView1");
+                int rivi = ruudukko.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Background").Index;
+                foreach (string painike in new[] { "Cancel", "OK" })
+                {
+                    Apu.Dialogissa<Form>(() => Apu.Kutsu(form, "dataGridView1_CellClick", ruudukko, new DataGridViewCellEventArgs(2, rivi)), dialogi =>
+                    {
+                        Control perusVari = dialogi.Controls.Cast<Control>().SelectMany(osa => osa.Controls.Cast<Control>()).First(osa => osa.Location == new Point(0, 15));
+                        Apu.Kutsu(perusVari, "OnClick", EventArgs.Empty);
+                        dialogi.Controls.OfType<Button>().First(nappi => nappi.Text == painike).PerformClick();
+                    });
+                    Assert.Equal(painike == "Cancel" ? "<undefined>" : "#FF8080", ruudukko[1, rivi].Value);
                 }
             }
         }
