@@ -99,11 +99,22 @@ namespace Kyy_GUI_Builder.Tests
             Kutsu(form, "komponenttiBox_Click", kuva, EventArgs.Empty);
         }
 
+        /// <summary>Asetusruudukon rivi asetuksen nimellä.</summary>
+        public static DataGridViewRow Rivi(Form1 form, string asetus)
+        {
+            return Kentta<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().First(rivi => (string)rivi.Cells[0].Value == asetus);
+        }
+
+        /// <summary>Painaa rivin "..."-solua ja tekee avautuvalle dialogille, mitä käyttäjä tekisi.</summary>
+        public static void AsetuksenDialogissa(Form1 form, DataGridViewRow rivi, Action<Form> tee)
+        {
+            Dialogissa(() => Kutsu(form, "dataGridView1_CellClick", rivi.DataGridView, new DataGridViewCellEventArgs(2, rivi.Index)), tee);
+        }
+
         /// <summary>Muokkaa asetusruudukon riviä ja painaa Apply.</summary>
         public static void Muokkaa(Form1 form, string asetus, string arvo)
         {
-            DataGridView ruudukko = Kentta<DataGridView>(form, "dataGridView1");
-            ruudukko.Rows.Cast<DataGridViewRow>().First(rivi => (string)rivi.Cells[0].Value == asetus).Cells[1].Value = arvo;
+            Rivi(form, asetus).Cells[1].Value = arvo;
             Klikkaa(form, "applyButton_Click");
         }
 

@@ -85,9 +85,7 @@ namespace Kyy_GUI_Builder.Tests
                 using (Form1 form = Apu.UusiSuunnitelma(projekti))
                 {
                     PictureBox teksti = Apu.Pudota(form, "Label");
-                    DataGridView ruudukko = Apu.Kentta<DataGridView>(form, "dataGridView1");
-                    int rivi = ruudukko.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Bitmap file").Index;
-                    Apu.Dialogissa<Form>(() => Apu.Kutsu(form, "dataGridView1_CellClick", ruudukko, new DataGridViewCellEventArgs(2, rivi)), dialogi =>
+                    Apu.AsetuksenDialogissa(form, Apu.Rivi(form, "Bitmap file"), dialogi =>
                     {
                         dialogi.Controls.OfType<ComboBox>().First(valinta => valinta.Text == "").Text = kuva;
                         dialogi.Controls.OfType<Button>().First(nappi => nappi.Text == "Open").PerformClick();
@@ -104,17 +102,16 @@ namespace Kyy_GUI_Builder.Tests
             using (Form1 form = Apu.UusiSuunnitelma(null))
             {
                 Apu.Pudota(form, "Label");
-                DataGridView ruudukko = Apu.Kentta<DataGridView>(form, "dataGridView1");
-                int rivi = ruudukko.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Background").Index;
+                DataGridViewRow rivi = Apu.Rivi(form, "Background");
                 foreach (string painike in new[] { "Cancel", "OK" })
                 {
-                    Apu.Dialogissa<Form>(() => Apu.Kutsu(form, "dataGridView1_CellClick", ruudukko, new DataGridViewCellEventArgs(2, rivi)), dialogi =>
+                    Apu.AsetuksenDialogissa(form, rivi, dialogi =>
                     {
                         Control perusVari = dialogi.Controls.Cast<Control>().SelectMany(osa => osa.Controls.Cast<Control>()).First(osa => osa.Location == new Point(0, 15));
                         Apu.Kutsu(perusVari, "OnClick", EventArgs.Empty);
                         dialogi.Controls.OfType<Button>().First(nappi => nappi.Text == painike).PerformClick();
                     });
-                    Assert.Equal(painike == "Cancel" ? "<undefined>" : "#FF8080", ruudukko[1, rivi].Value);
+                    Assert.Equal(painike == "Cancel" ? "<undefined>" : "#FF8080", rivi.Cells[1].Value);
                 }
             }
         }
