@@ -65,9 +65,9 @@ namespace Kyy_GUI_Builder
                 // the path is rebuilt around the new file name.
                 return string.Join(annaTiedostoErotin(), splittaus);
             }
-            // With no dot, the extension is appended directly, with no dot added: "report" with
-            // "txt" becomes "reporttxt".
-            return tiedosto + tunnus;
+            // With no dot, the extension is appended after a dot: "report" with "txt" becomes
+            // "report.txt".
+            return tiedosto + "." + tunnus;
         }
         /// <summary>
         /// Hakee tiedostopolusta suhteessa johonkin sijaintiin
@@ -83,8 +83,9 @@ namespace Kyy_GUI_Builder
             // The base counts as a folder only if it ends in a separator. Otherwise its last
             // segment is dropped: base C:\a\b with file C:\a\b\c.txt gives "b/c.txt".
             Uri relativeUri = folderUri.MakeRelativeUri(tiedostonPathUri);
-            // The result uses '/' separators and URI escaping, e.g. a space becomes "%20".
-            return relativeUri.ToString();
+            // The URI escaping is undone, so a space stays a space. The result keeps '/' separators,
+            // which the generated code's string literals read on every system.
+            return Uri.UnescapeDataString(relativeUri.ToString());
         }
         /// <summary>
         /// Hakee tiedoston kansion polun.

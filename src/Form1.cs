@@ -48,6 +48,7 @@ namespace Kyy_GUI_Builder{
         // komponentit ja niiden asetusten muuttujat
         private ArrayList dataGirdinAsetusMalli = new ArrayList();
         KomponenttiLista valittavatKomponentit;
+        private ToolTip naytaVihjeet = new ToolTip();
         //end
 
         // ikkunan ominaisuudet
@@ -222,11 +223,13 @@ namespace Kyy_GUI_Builder{
 
             g.DrawRectangle(black, border); // piirretää reunat
             g.FillRectangle(taytto, border); 
+            taytto.Dispose();
 
             X_Nappi = new Rectangle((X + leveys) - 16, Y, 16, 16);
             taytto = new SolidBrush(Color.Red);
             g.DrawRectangle(black, X_Nappi);
             g.FillRectangle(taytto, X_Nappi);
+            taytto.Dispose();
 
             // "Ikkunan_taustan_väri"
             vari = new ColorTools();
@@ -237,8 +240,11 @@ namespace Kyy_GUI_Builder{
             g.DrawRectangle(black, suorakaide);
             g.FillRectangle(taytto, suorakaide);
 
+            if (pictureBox1.Image != null) pictureBox1.Image.Dispose();
             pictureBox1.Image = kuva;
             g.Dispose();
+            taytto.Dispose();
+            black.Dispose();
 
             windowTitle.Location = new Point(X + 2, Y + 1) + (Size)panel1.AutoScrollPosition;
             windowTitle.Text = ikkunanOtsikko;
@@ -326,6 +332,7 @@ namespace Kyy_GUI_Builder{
         private void lataaKomponentit()
         {
             listView1.Items.Clear();
+            while (this.imageList1.Images.Count > 1) this.imageList1.Images.RemoveAt(1); // 0 = none.jpg
             valittavatKomponentit = new KomponenttiLista(this.kieli, this.ikkunointi);
             for (int i = 0;  i < valittavatKomponentit.montakoKomponenttia(); i++)
             {
@@ -333,8 +340,10 @@ namespace Kyy_GUI_Builder{
                 int kuvakeIndex = 0;
                 try
                 {
-                    Bitmap uusiIkoni = new Bitmap(valittavatKomponentit.kuvakkeenPolkuIndeksilla(i));
-                    this.imageList1.Images.Add(uusiIkoni);
+                    using (Bitmap uusiIkoni = new Bitmap(valittavatKomponentit.kuvakkeenPolkuIndeksilla(i)))
+                    {
+                        this.imageList1.Images.Add(new Bitmap(uusiIkoni)); // kopio, ettei kuvaketiedosto jää lukkoon
+                    }
                     kuvakeIndex = this.imageList1.Images.Count - 1;
                 }
                 catch 
@@ -590,7 +599,7 @@ namespace Kyy_GUI_Builder{
         }
         private void komponenttiBox_MouseMove(object sender, MouseEventArgs e)
         {
-            this.onkoMuokattu = true;
+            if (e.Button == MouseButtons.Left) this.onkoMuokattu = true;
             PictureBox kuva = (PictureBox)sender;
             Point missäHIIRI = (Point)akkunaKomponentit[kuva][0];
             int xTFix = (e.X - missäHIIRI.X);
@@ -611,7 +620,7 @@ namespace Kyy_GUI_Builder{
                     
                 }
                 Label teksti = (Label)akkunaKomponentit[kuva][2];
-                teksti.MaximumSize = new Size(kuva.Width + xTFix - 2,kuva.Height + yTFix - 2);
+                teksti.MaximumSize = new Size(kuva.Width - 2,kuva.Height - 2);
 
                 // p hiiren alkuperäispaikka
                 // e hiiren alkuasymän päättymispaikka
@@ -646,7 +655,6 @@ namespace Kyy_GUI_Builder{
             uusiKompo.Location = new System.Drawing.Point(X, Y);
             uusiKompo.Cursor = Cursors.SizeAll;
             uusiKompo.Name = nimi;
-            ToolTip naytaVihjeet = new ToolTip();
             naytaVihjeet.SetToolTip(uusiKompo, "Hold shift to resize");
             uusiKompo.Size = piirros.Size;
             uusiKompo.Image = piirros;
@@ -874,6 +882,7 @@ namespace Kyy_GUI_Builder{
         {
             this.onkoMuokattu = true;
             ArrayList jakoURL2 = this.akkunaKomponentit[kuva];
+            this.naytaVihjeet.SetToolTip(kuva, null);
             this.panel1.Controls.Remove(kuva);
             this.panel1.Controls.Remove((Label)jakoURL2[2]);
             this.valittuKomponentti = null;
@@ -888,12 +897,12 @@ namespace Kyy_GUI_Builder{
         }
         public bool onkoKomponentinNimiJoKaytossa(string nimi)
         {
-            bool paluuArvo = true;
+            bool paluuArvo = !nimi.Equals(this.ikkunanNimi);
             foreach (KeyValuePair<PictureBox, ArrayList> kompo in this.akkunaKomponentit)
             {
                 Komponentti komponat = (Komponentti)kompo.Value[1];
                 string nomaan = komponat.nimi;
-                if (nomaan.Equals(nimi) || (nimi.Equals(this.ikkunanNimi)))
+                if (nomaan.Equals(nimi))
                 {
                     paluuArvo = false;
                     break;

@@ -67,10 +67,13 @@ namespace Kyy_GUI_Builder.Tests
         {
             using (Form1 form = Apu.UusiSuunnitelma(null))
             {
+                Apu.Valitse(form, Apu.Kentta<PictureBox>(form, "pictureBox1"));
+                Apu.Muokkaa(form, "Name", "button1");
                 PictureBox nappi = Apu.Pudota(form, "Button");
-                Apu.Muokkaa(form, "Name", "kWindow1");
-                Assert.Equal("button1", nappi.Name);
-                Assert.Equal("button2", Apu.Pudota(form, "Button").Name);
+                Assert.Equal("button2", nappi.Name);
+                Apu.Muokkaa(form, "Name", "button1");
+                Assert.Equal("button2", nappi.Name);
+                Assert.Equal("button3", Apu.Pudota(form, "Button").Name);
             }
         }
 
@@ -78,7 +81,7 @@ namespace Kyy_GUI_Builder.Tests
         public void TiedostoValitaanProjektinSuhteenTaiSellaisenaan()
         {
             string kansio = Apu.UusiKansio();
-            string kuva = Path.Combine(kansio, "star.xbm");
+            string kuva = Path.Combine(kansio, "my star.xbm");
             File.WriteAllText(kuva, "");
             foreach (string projekti in new[] { null, Path.Combine(kansio, "design.kyygui") })
             {
@@ -91,7 +94,7 @@ namespace Kyy_GUI_Builder.Tests
                         dialogi.Controls.OfType<Button>().First(nappi => nappi.Text == "Open").PerformClick();
                     });
                     Apu.Klikkaa(form, "applyButton_Click");
-                    Assert.Equal(projekti == null ? kuva : "star.xbm", Apu.Komponentti(form, teksti).vapaaValintaisetAsetukset["+bitmap"][4]);
+                    Assert.Equal(projekti == null ? kuva : "my star.xbm", Apu.Komponentti(form, teksti).vapaaValintaisetAsetukset["+bitmap"][4]);
                 }
             }
         }

@@ -62,7 +62,7 @@ namespace Kyy_GUI_Builder.Tests
         public void VapaavalintaisetAsetuksetVainAsetettuinaJaTotuusarvoKielenMuodossa()
         {
             string kansio = Apu.UusiKansio();
-            using (Form1 form = Apu.UusiSuunnitelma(Path.Combine(kansio, "app.kyygui")))
+            using (Form1 form = Apu.UusiSuunnitelma(Path.Combine(kansio, "app")))
             {
                 Apu.Pudota(form, "Button");
                 Apu.Muokkaa(form, "Enabled", "FALSE");
