@@ -72,13 +72,13 @@ namespace Kyy_GUI_Builder
         /// <summary>
         /// Hakee tiedostopolusta suhteessa johonkin sijaintiin
         /// </summary>
-        /// <param name="tiedostonPloku">Tiedostopolku</param>
+        /// <param name="tiedostonPolku">Tiedostopolku</param>
         /// <param name="relatiivisuusNahden">Sijainti</param>
-        public string annaRelatiivinenPolku(string tiedostonPloku, string relatiivisuusNahden)
+        public string annaRelatiivinenPolku(string tiedostonPolku, string relatiivisuusNahden)
         {
             // The file path must be absolute, or Uri throws UriFormatException. The base is made
             // absolute against the current directory.
-            Uri tiedostonPathUri = new Uri(tiedostonPloku);
+            Uri tiedostonPathUri = new Uri(tiedostonPolku);
             Uri folderUri = new Uri(System.IO.Path.GetFullPath(relatiivisuusNahden));
             // The base counts as a folder only if it ends in a separator. Otherwise its last
             // segment is dropped: base C:\a\b with file C:\a\b\c.txt gives "b/c.txt".

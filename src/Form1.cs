@@ -46,7 +46,7 @@ namespace Kyy_GUI_Builder{
         //end
 
         // komponentit ja niiden asetusten muuttujat
-        private ArrayList dataGirdinAsetusMalli = new ArrayList();
+        private ArrayList dataGridinAsetusMalli = new ArrayList();
         KomponenttiLista valittavatKomponentit;
         private ToolTip naytaVihjeet = new ToolTip();
         //end
@@ -159,9 +159,9 @@ namespace Kyy_GUI_Builder{
             Label teksti = (Label)tiedot[2];
             if ((kompo.textLocation == "center") || (kompo.textLocation == "centre"))
             {
-                int jakoURL = kuva.Location.X + (kuva.Width - teksti.Width) / 2;
+                int x = kuva.Location.X + (kuva.Width - teksti.Width) / 2;
                 int y = kuva.Location.Y + (kuva.Height - teksti.Height) / 2;
-                teksti.Location = new Point(jakoURL, y);
+                teksti.Location = new Point(x, y);
             }
             else if (kompo.textLocation == "leftC")
             {
@@ -317,8 +317,8 @@ namespace Kyy_GUI_Builder{
         {
             // Lataa ikkunalle värin
             FileTools tiedosto = new FileTools();
-            IniRW filuPiini = new IniRW(tiedosto.annaOhjelmanPolku() + tiedostoErotin + "languages" + tiedostoErotin + this.kieli + tiedostoErotin + this.ikkunointi + ".ini");
-            string paluu = filuPiini.lataaArvo("component", "color", "#FFFFFF");
+            IniRW iniTiedosto = new IniRW(tiedosto.annaOhjelmanPolku() + tiedostoErotin + "languages" + tiedostoErotin + this.kieli + tiedostoErotin + this.ikkunointi + ".ini");
+            string paluu = iniTiedosto.lataaArvo("component", "color", "#FFFFFF");
             return paluu;
         }
 
@@ -427,7 +427,7 @@ namespace Kyy_GUI_Builder{
                 tallennaKomponentinAsetukset(valittuKomponentti);
             }
             dataGridView1.Rows.Clear();
-            dataGirdinAsetusMalli.Clear();
+            dataGridinAsetusMalli.Clear();
             this.valittuKomponentti = kompo;
             if (kompo == this.pictureBox1)
             {
@@ -438,26 +438,26 @@ namespace Kyy_GUI_Builder{
             }
             else 
             {
-                Komponentti kopo = (Komponentti)akkunaKomponentit[kompo][1];
-                dataGridView1.Rows.Add("Name", kopo.nimi, imageList2.Images[3]); // 3 = var.jpg
-                dataGirdinAsetusMalli.Add("[");
-                Dictionary<string, string[]> ominaisuudet = kopo.asetukset;
+                Komponentti komponentti = (Komponentti)akkunaKomponentit[kompo][1];
+                dataGridView1.Rows.Add("Name", komponentti.nimi, imageList2.Images[3]); // 3 = var.jpg
+                dataGridinAsetusMalli.Add("[");
+                Dictionary<string, string[]> ominaisuudet = komponentti.asetukset;
                 foreach(KeyValuePair<string, string[]> ominaisuus in ominaisuudet){
                     int imageIndex = annaKuvaIndeksiAsetuksiin(ominaisuus.Key);
-                    dataGirdinAsetusMalli.Add(ominaisuus.Key);
+                    dataGridinAsetusMalli.Add(ominaisuus.Key);
                     dataGridView1.Rows.Add(ominaisuus.Value[0], ominaisuus.Value[2], imageList2.Images[imageIndex]);
-                    DataGridViewCell kpo = dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0];
-                    kpo.ToolTipText = ominaisuus.Value[1];
+                    DataGridViewCell nimiSolu = dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0];
+                    nimiSolu.ToolTipText = ominaisuus.Value[1];
                     
                 }
-                Dictionary<string, string[]> vapaaValinnaiset = kopo.vapaaValintaisetAsetukset;
+                Dictionary<string, string[]> vapaaValinnaiset = komponentti.vapaaValintaisetAsetukset;
                 foreach (KeyValuePair<string, string[]> vapaat in vapaaValinnaiset)
                 {
                     int imageIndex = annaKuvaIndeksiAsetuksiin(vapaat.Key);
-                    dataGirdinAsetusMalli.Add(vapaat.Key);
+                    dataGridinAsetusMalli.Add(vapaat.Key);
                     dataGridView1.Rows.Add(vapaat.Value[0], vapaat.Value[4], imageList2.Images[imageIndex]);
-                    DataGridViewCell kpo = dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0];
-                    kpo.ToolTipText = vapaat.Value[3];
+                    DataGridViewCell nimiSolu = dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0];
+                    nimiSolu.ToolTipText = vapaat.Value[3];
                     if (vapaat.Value[4].Equals("<undefined>"))
                     {
                         DataGridViewCell boldCell = dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[1];
@@ -534,9 +534,9 @@ namespace Kyy_GUI_Builder{
             // Nyt ollaan tallentamassa komponentin tietoja
             int rivlaskuri = 0;
 
-            Komponentti kompoNentti = (Komponentti)akkunaKomponentit[kompo][1];
+            Komponentti komponentti = (Komponentti)akkunaKomponentit[kompo][1];
 
-            foreach (string avain in dataGirdinAsetusMalli)
+            foreach (string avain in dataGridinAsetusMalli)
             {
                 DataGridViewCell cell = dataGridView1.Rows[rivlaskuri].Cells[1];
                 string value = "";
@@ -549,10 +549,10 @@ namespace Kyy_GUI_Builder{
                     onOk = this.onkoKomponentinNimiJoKaytossa(value);
                     if (onOk && value != "")
                     {
-                        kompoNentti.nimi = value;
+                        komponentti.nimi = value;
                         kompo.Name = value;
-                        Label tekteksti = (Label)akkunaKomponentit[kompo][2];
-                        tekteksti.Name = value + "txt";
+                        Label teksti = (Label)akkunaKomponentit[kompo][2];
+                        teksti.Name = value + "txt";
                     }
                     
                 } 
@@ -560,7 +560,7 @@ namespace Kyy_GUI_Builder{
                 {
                     if (avain.Equals("$CompText$"))
                     {
-                        kompoNentti.teksti = value;
+                        komponentti.teksti = value;
                         Label teksti = (Label)akkunaKomponentit[kompo][2];
                         teksti.Text = value;
                         tekstiPaikalleen(kompo);
@@ -577,23 +577,23 @@ namespace Kyy_GUI_Builder{
                             onko = false;
                             value = "false";
                         }
-                        kompoNentti.muokattavissa = onko;
+                        komponentti.muokattavissa = onko;
                        
                     }
-                    if (kompoNentti.asetukset.ContainsKey(avain))
+                    if (komponentti.asetukset.ContainsKey(avain))
                     {
-                        string[] decStr = kompoNentti.asetukset[avain];
-                        kompoNentti.asetukset[avain][2] = value;
+                        string[] decStr = komponentti.asetukset[avain];
+                        komponentti.asetukset[avain][2] = value;
                     }
-                    else if (kompoNentti.vapaaValintaisetAsetukset.ContainsKey(avain))
+                    else if (komponentti.vapaaValintaisetAsetukset.ContainsKey(avain))
                     {
-                        string[] decStr = kompoNentti.vapaaValintaisetAsetukset[avain];
-                        kompoNentti.vapaaValintaisetAsetukset[avain][4] = value;
+                        string[] decStr = komponentti.vapaaValintaisetAsetukset[avain];
+                        komponentti.vapaaValintaisetAsetukset[avain][4] = value;
 
                     }
                 }
             }
-            kompo.Image = kompoNentti.annaKuva();
+            kompo.Image = komponentti.annaKuva();
            
             this.onkoMuokattu = true;
         }
@@ -601,9 +601,9 @@ namespace Kyy_GUI_Builder{
         {
             if (e.Button == MouseButtons.Left) this.onkoMuokattu = true;
             PictureBox kuva = (PictureBox)sender;
-            Point missäHIIRI = (Point)akkunaKomponentit[kuva][0];
-            int xTFix = (e.X - missäHIIRI.X);
-            int yTFix = (e.Y - missäHIIRI.Y);
+            Point hiirenKohta = (Point)akkunaKomponentit[kuva][0];
+            int xTFix = (e.X - hiirenKohta.X);
+            int yTFix = (e.Y - hiirenKohta.Y);
 
             if (Control.ModifierKeys == Keys.Shift && e.Button == MouseButtons.Left)
             {
@@ -688,9 +688,9 @@ namespace Kyy_GUI_Builder{
         }
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            PictureBox bojx = valittuKomponentti;
+            PictureBox valittu = valittuKomponentti;
             valittuKomponentti = null;
-            lataaKomponentinAsetukset(bojx);
+            lataaKomponentinAsetukset(valittu);
             applyButton.Enabled = false;
             cancelButton.Enabled = false;
         }
@@ -790,8 +790,8 @@ namespace Kyy_GUI_Builder{
             this.poistaKaikkiKomponentit();
             foreach(KeyValuePair<string,ArrayList> kompo in tiedosto.ladatutKomponentit){
                 string[] YleisAsetukset = ((string[])kompo.Value[0]);
-                string jakoURL2 = YleisAsetukset[4];
-                Komponentti alustaKompo = this.valittavatKomponentit.komponenttiTyypilla(jakoURL2);
+                string tyyppi = YleisAsetukset[4];
+                Komponentti alustaKompo = this.valittavatKomponentit.komponenttiTyypilla(tyyppi);
                 System.Drawing.Point kohta =  new Point(tekstiNumeroks(YleisAsetukset[0]), tekstiNumeroks(YleisAsetukset[1])) + (Size)panel1.AutoScrollPosition;
                 this.laitaKomponenttiIkkunaan(alustaKompo,kohta.X ,kohta.Y);
                 KeyValuePair<PictureBox, ArrayList> lastKompo = this.akkunaKomponentit.ElementAt(this.akkunaKomponentit.Count - 1);
@@ -829,22 +829,22 @@ namespace Kyy_GUI_Builder{
                 catch (Exception)
                 {
                 }
-                this.dataGirdinAsetusMalli.Clear();
+                this.dataGridinAsetusMalli.Clear();
                 this.dataGridView1.Rows.Clear(); // this is used to quickly add set custom settings to KyyGUIbuilder
 
                 foreach(KeyValuePair<string,string> asetus in asetukset){
                     this.dataGridView1.Rows.Add(asetus.Key, asetus.Value);
-                    this.dataGirdinAsetusMalli.Add(asetus.Key);
+                    this.dataGridinAsetusMalli.Add(asetus.Key);
                 }
                 foreach (KeyValuePair<string, string> asetus in vapaaAsetukset)
                 {
                     this.dataGridView1.Rows.Add(asetus.Key, asetus.Value);
-                    this.dataGirdinAsetusMalli.Add(asetus.Key);
+                    this.dataGridinAsetusMalli.Add(asetus.Key);
                 }
                 this.valittuKomponentti = lastKompo.Key;
                 this.tallennaKomponentinAsetukset(lastKompo.Key);
             }
-            this.dataGirdinAsetusMalli.Clear();
+            this.dataGridinAsetusMalli.Clear();
             this.dataGridView1.Rows.Clear();
             this.valittuKomponentti = null;
             this.valintaKorostin.Visible = false;
@@ -881,10 +881,10 @@ namespace Kyy_GUI_Builder{
         public void poistaKomponentti(PictureBox kuva, bool poistetaanko)
         {
             this.onkoMuokattu = true;
-            ArrayList jakoURL2 = this.akkunaKomponentit[kuva];
+            ArrayList tiedot = this.akkunaKomponentit[kuva];
             this.naytaVihjeet.SetToolTip(kuva, null);
             this.panel1.Controls.Remove(kuva);
-            this.panel1.Controls.Remove((Label)jakoURL2[2]);
+            this.panel1.Controls.Remove((Label)tiedot[2]);
             this.valittuKomponentti = null;
             this.valintaKorostin.Visible = false;
             this.copyToolStripMenuItem.Enabled = false;
@@ -892,7 +892,7 @@ namespace Kyy_GUI_Builder{
             if (poistetaanko) {
                 this.akkunaKomponentit.Remove(kuva);
                 this.dataGridView1.Rows.Clear();
-                this.dataGirdinAsetusMalli.Clear();
+                this.dataGridinAsetusMalli.Clear();
             }
         }
         public bool onkoKomponentinNimiJoKaytossa(string nimi)
@@ -900,8 +900,8 @@ namespace Kyy_GUI_Builder{
             bool paluuArvo = !nimi.Equals(this.ikkunanNimi);
             foreach (KeyValuePair<PictureBox, ArrayList> kompo in this.akkunaKomponentit)
             {
-                Komponentti komponat = (Komponentti)kompo.Value[1];
-                string nomaan = komponat.nimi;
+                Komponentti komponentti = (Komponentti)kompo.Value[1];
+                string nomaan = komponentti.nimi;
                 if (nomaan.Equals(nimi))
                 {
                     paluuArvo = false;
@@ -929,7 +929,7 @@ namespace Kyy_GUI_Builder{
             if (e.ColumnIndex == 2 && e.RowIndex > -1 && this.valittuKomponentti != this.pictureBox1)
             {
                 DataGridViewImageCell kuvaFuu = (DataGridViewImageCell)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                string asetus = (string)dataGirdinAsetusMalli[e.RowIndex];
+                string asetus = (string)dataGridinAsetusMalli[e.RowIndex];
 
                 applyButton.Enabled = true;
                 cancelButton.Enabled = true;
@@ -966,7 +966,7 @@ namespace Kyy_GUI_Builder{
             Process.Start(this.suorita, evalRun);
         }
 
-        private void Form1_KeyPress(object sender, KeyEventArgs e)
+        private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
             if (!(dataGridView1.Focused || dataGridView1.IsCurrentCellInEditMode)) { // prevent selecting a component when user is editing a cell in datagrid
                 if (e.KeyCode == Keys.Delete)
@@ -1034,16 +1034,16 @@ namespace Kyy_GUI_Builder{
         private void tuoKomponenttiEteenTaakse(PictureBox kuva, bool eteenko)
         {
             this.onkoMuokattu = true;
-            Label TeksliKomponentti = (Label)this.akkunaKomponentit[kuva][2];
+            Label tekstiKomponentti = (Label)this.akkunaKomponentit[kuva][2];
             if (eteenko)
             {
                 kuva.BringToFront();
-                TeksliKomponentti.BringToFront();
+                tekstiKomponentti.BringToFront();
                 this.valintaKorostin.BringToFront();
                 this.akkunaKomponentit[kuva][3] = this.akkunaKomponenttienSuurinPieninIndeksi(true) + 1;
             }
             else {
-                TeksliKomponentti.SendToBack();
+                tekstiKomponentti.SendToBack();
                 kuva.SendToBack();
                 this.pictureBox1.SendToBack();
                 this.akkunaKomponentit[kuva][3] = this.akkunaKomponenttienSuurinPieninIndeksi(false) - 1;
@@ -1116,9 +1116,9 @@ namespace Kyy_GUI_Builder{
                 Clipboard.SetData("KyyGUIComponent", asetukset[1]);
             } 
             else if (dataGridView1.IsCurrentCellInEditMode) {
-                Control actVE = this.ActiveControl;
-                if (actVE != null) {
-                    TextBox teksti = (TextBox)actVE;
+                Control aktiivinen = this.ActiveControl;
+                if (aktiivinen != null) {
+                    TextBox teksti = (TextBox)aktiivinen;
                     teksti.Copy();
                 }
             }
@@ -1132,9 +1132,9 @@ namespace Kyy_GUI_Builder{
                 this.laitaKomponenttiIkkunaan(komp, 0, 0);
             }
             else if (dataGridView1.IsCurrentCellInEditMode){
-                Control actVE = this.ActiveControl;
-                if (actVE != null) {
-                    TextBox teksti = (TextBox)actVE;
+                Control aktiivinen = this.ActiveControl;
+                if (aktiivinen != null) {
+                    TextBox teksti = (TextBox)aktiivinen;
                     teksti.Paste();
                 }
             }
@@ -1148,9 +1148,9 @@ namespace Kyy_GUI_Builder{
                 this.poistaKomponentti(this.valittuKomponentti, true);
             }
             else if (dataGridView1.IsCurrentCellInEditMode) {
-                Control actVE = this.ActiveControl;
-                if (actVE != null) {
-                    TextBox teksti = (TextBox)actVE;
+                Control aktiivinen = this.ActiveControl;
+                if (aktiivinen != null) {
+                    TextBox teksti = (TextBox)aktiivinen;
                     teksti.Cut();
                 }
             }
@@ -1761,7 +1761,7 @@ namespace Kyy_GUI_Builder{
             this.FormClosing += new FormClosingEventHandler(this.Form1_FormClosing);
             this.Load += new EventHandler(this.Form1_Load);
             this.ResizeEnd += new EventHandler(this.Form1_ResizeEnd);
-            this.KeyDown += new KeyEventHandler(this.Form1_KeyPress);
+            this.KeyDown += new KeyEventHandler(this.Form1_KeyDown);
             this.Resize += new EventHandler(this.Form1_Resize);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
