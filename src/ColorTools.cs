@@ -115,8 +115,7 @@ namespace Kyy_GUI_Builder
         /// </summary>
         public int[] annaRGB()
         {
-            int[] rgb = {this.punainen, this.vihrea, this.sininen};
-            return rgb;
+            return new int[] {this.punainen, this.vihrea, this.sininen};
         }
 
         /// <summary>
@@ -126,8 +125,7 @@ namespace Kyy_GUI_Builder
         {
             // Color.FromArgb throws ArgumentException if any channel is outside 0–255.
             // asetaVariRGB stores values without checking them.
-            Color vari = Color.FromArgb(punainen, vihrea, sininen);
-            return vari;
+            return Color.FromArgb(punainen, vihrea, sininen);
         }
     }
 }

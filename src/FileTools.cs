@@ -24,8 +24,7 @@ namespace Kyy_GUI_Builder
         {
             // This is the folder of the file containing this assembly, not the current working
             // directory.
-            string underThisFolder = Assembly.GetExecutingAssembly().Location;
-            return Path.GetDirectoryName(underThisFolder);
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
         /// <summary>
         /// Hakee tiedostonerottimen.

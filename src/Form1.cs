@@ -316,10 +316,8 @@ namespace Kyy_GUI_Builder{
         private string lataaIkkunanVari()
         {
             // Lataa ikkunalle värin
-            FileTools tiedosto = new FileTools();
-            IniRW iniTiedosto = new IniRW(tiedosto.annaOhjelmanPolku() + tiedostoErotin + "languages" + tiedostoErotin + this.kieli + tiedostoErotin + this.ikkunointi + ".ini");
-            string paluu = iniTiedosto.lataaArvo("component", "color", "#FFFFFF");
-            return paluu;
+            IniRW iniTiedosto = new IniRW(tiedostoTyokalu.annaOhjelmanPolku() + tiedostoErotin + "languages" + tiedostoErotin + this.kieli + tiedostoErotin + this.ikkunointi + ".ini");
+            return iniTiedosto.lataaArvo("component", "color", "#FFFFFF");
         }
 
         private void Form1_Resize(object sender, EventArgs e)
@@ -369,8 +367,7 @@ namespace Kyy_GUI_Builder{
             {
                 this.onkoMuokattu = true;
                 ListViewItem item = e.Data.GetData(typeof(ListViewItem)) as ListViewItem;
-                ListViewItem boxista = item;
-                Komponentti kompo = valittavatKomponentit.komponenttiTyypilla(boxista.Text);
+                Komponentti kompo = valittavatKomponentit.komponenttiTyypilla(item.Text);
                 Point yhdistetty = Cursor.Position;
                 Point kohta = panel1.PointToClient(yhdistetty);
                 this.laitaKomponenttiIkkunaan(kompo, kohta.X, kohta.Y);
@@ -545,8 +542,7 @@ namespace Kyy_GUI_Builder{
                 if (avain.Equals("["))
                 {
                     // var name
-                    bool onOk = true;
-                    onOk = this.onkoKomponentinNimiJoKaytossa(value);
+                    bool onOk = this.onkoKomponentinNimiJoKaytossa(value);
                     if (onOk && value != "")
                     {
                         komponentti.nimi = value;
@@ -582,12 +578,10 @@ namespace Kyy_GUI_Builder{
                     }
                     if (komponentti.asetukset.ContainsKey(avain))
                     {
-                        string[] decStr = komponentti.asetukset[avain];
                         komponentti.asetukset[avain][2] = value;
                     }
                     else if (komponentti.vapaaValintaisetAsetukset.ContainsKey(avain))
                     {
-                        string[] decStr = komponentti.vapaaValintaisetAsetukset[avain];
                         komponentti.vapaaValintaisetAsetukset[avain][4] = value;
 
                     }
@@ -672,7 +666,7 @@ namespace Kyy_GUI_Builder{
             if (e.Button == MouseButtons.Right)
             {
 
-                komponenttiMenu.Show((Control)kuva, new Point(e.X, e.Y));
+                komponenttiMenu.Show(kuva, new Point(e.X, e.Y));
             }
             
         }
@@ -715,7 +709,7 @@ namespace Kyy_GUI_Builder{
             saveFileDialog1.ShowDialog();
             if (!(saveFileDialog1.FileName.Equals("")))
             {
-                this.tiedostonSijainti = saveFileDialog1.FileName.ToString();
+                this.tiedostonSijainti = saveFileDialog1.FileName;
                 this.tallennaTiedosto();
                 paivitaIkkunanOtsikko();
             }
@@ -901,8 +895,7 @@ namespace Kyy_GUI_Builder{
             foreach (KeyValuePair<PictureBox, ArrayList> kompo in this.akkunaKomponentit)
             {
                 Komponentti komponentti = (Komponentti)kompo.Value[1];
-                string nomaan = komponentti.nimi;
-                if (nomaan.Equals(nimi))
+                if (komponentti.nimi.Equals(nimi))
                 {
                     paluuArvo = false;
                     break;
@@ -914,8 +907,7 @@ namespace Kyy_GUI_Builder{
         {
             try
             {
-                int numeroks = Convert.ToInt32(teksti);
-                return numeroks;
+                return Convert.ToInt32(teksti);
             }
             catch (Exception)
             {
@@ -928,7 +920,6 @@ namespace Kyy_GUI_Builder{
         {
             if (e.ColumnIndex == 2 && e.RowIndex > -1 && this.valittuKomponentti != this.pictureBox1)
             {
-                DataGridViewImageCell kuvaFuu = (DataGridViewImageCell)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 string asetus = (string)dataGridinAsetusMalli[e.RowIndex];
 
                 applyButton.Enabled = true;
@@ -1159,7 +1150,6 @@ namespace Kyy_GUI_Builder{
         private void dimensionsStripMenuItem1_Click(object sender, EventArgs e)
         {
             UlottuvuusMuokkain ulot = new UlottuvuusMuokkain(this);
-            Komponentti komp = ((Komponentti)this.akkunaKomponentit[this.valittuKomponentti][1]);
             Point missä = this.valittuKomponentti.Location - (Size)panel1.AutoScrollPosition;
             ulot.annaUlottuvuudet(missä.X - ikkunaX, missä.Y - ikkunaY - 16, this.valittuKomponentti.Width, this.valittuKomponentti.Height);
             ulot.ShowDialog();
