@@ -89,7 +89,7 @@ namespace Kyy_GUI_Builder{
             bool onkoOk;
             while (true)
             {
-                onkoOk = onkoKomponentinNimiJoKaytossa(nimi + indeksi);
+                onkoOk = onkoKomponentinNimiVapaa(nimi + indeksi);
                 if (onkoOk)
                 {
                     nimi = nimi + indeksi;
@@ -497,7 +497,7 @@ namespace Kyy_GUI_Builder{
                 if (dataGridView1.Rows[0].Cells[1].Value != null){
                     pITka = dataGridView1.Rows[0].Cells[1].Value.ToString();
                 }
-                bool onOk = this.onkoKomponentinNimiJoKaytossa(pITka);
+                bool onOk = this.onkoKomponentinNimiVapaa(pITka);
                 if (onOk && pITka != "")
                 {
                     this.ikkunanNimi = pITka;
@@ -542,7 +542,7 @@ namespace Kyy_GUI_Builder{
                 if (avain.Equals("["))
                 {
                     // var name
-                    bool onOk = this.onkoKomponentinNimiJoKaytossa(value);
+                    bool onOk = this.onkoKomponentinNimiVapaa(value);
                     if (onOk && value != "")
                     {
                         komponentti.nimi = value;
@@ -889,7 +889,7 @@ namespace Kyy_GUI_Builder{
                 this.dataGridinAsetusMalli.Clear();
             }
         }
-        public bool onkoKomponentinNimiJoKaytossa(string nimi)
+        public bool onkoKomponentinNimiVapaa(string nimi)
         {
             bool paluuArvo = !nimi.Equals(this.ikkunanNimi);
             foreach (KeyValuePair<PictureBox, ArrayList> kompo in this.akkunaKomponentit)
