@@ -990,6 +990,7 @@ namespace Kyy_GUI_Builder{
                 this.valittuKomponentti.Location = new Point(this.valittuKomponentti.Location.X + x, this.valittuKomponentti.Location.Y + y);
                 tekstiPaikalleen(this.valittuKomponentti);
                 asetaValintaKorostus(this.valittuKomponentti);
+                this.onkoMuokattu = true;
             }
         }
         private void poistaValittuKomponenttiIlmoituksella()
@@ -1166,6 +1167,7 @@ namespace Kyy_GUI_Builder{
             this.valittuKomponentti.Height = h;
             tekstiPaikalleen(valittuKomponentti);
             asetaValintaKorostus(valittuKomponentti);
+            this.onkoMuokattu = true;
         }
 
         private void addCustomCodeToolStripMenuItem_Click(object sender, EventArgs e)

@@ -28,12 +28,13 @@ namespace Kyy_GUI_Builder.Tests
         }
 
         [Fact]
-        public void EditDimensionsNayttaaJaMuuttaaPaikanIkkunassa()
+        public void EditDimensionsJaNuolinappainSiirtavatJaMerkitsevatMuutetuksi()
         {
             using (Form1 form = Apu.UusiSuunnitelma(null))
             {
                 PictureBox nappi = Apu.Pudota(form, "Button");
                 form.muutaValitunKomponentinUlottuvuudet(5, 6, 70, 25);
+                form.onkoMuokattu = false;
                 decimal[] naytetty = null;
                 Apu.Dialogissa<UlottuvuusMuokkain>(form, "dimensionsStripMenuItem1_Click", dialogi =>
                 {
@@ -44,6 +45,12 @@ namespace Kyy_GUI_Builder.Tests
                 });
                 Assert.Equal(new decimal[] { 5, 6 }, naytetty);
                 Assert.Equal(new Rectangle(16 + 40, 16 + 16 + 6, 70, 50), nappi.Bounds);
+                Assert.True(form.onkoMuokattu);
+
+                form.onkoMuokattu = false;
+                Apu.Kutsu(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Down));
+                Assert.Equal(new Rectangle(16 + 40, 16 + 16 + 7, 70, 50), nappi.Bounds);
+                Assert.True(form.onkoMuokattu);
             }
         }
     }
